@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class MapPanelShow : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    void OnEnable()
+    {
+        print("选关");
+        // Runs on every enable, and the ad shows only while Switch is 1.
+        if (UIData._Instance.Switch == 1)
+        {
+            UIData._Instance.ShowAD100();
+        }
+    }
+}
