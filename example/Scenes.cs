@@ -1,0 +1,82 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The scenes as their scene files would hold them: the objects that src/'s fields name, with the
+/// fields set. Objects that hold a script are named after its class, the others after the field.
+/// Art is blank: a sprite is only a name.
+/// </summary>
+public static class Scenes
+{
+    public static void Build(int index)
+    {
+        if (index == 1) Menu();
+        else Level();
+    }
+
+    static GameObject Obj(string name, GameObject parent = null, bool active = true)
+    {
+        GameObject g = new GameObject(name);
+        if (parent != null) g.transform.parent = parent.transform;
+        g.SetActive(active);
+        return g;
+    }
+
+    static T Add<T>(string name, GameObject parent = null, bool active = true) where T : Component, new()
+    {
+        return Obj(name, parent, active).AddComponent<T>();
+    }
+
+    static Sprite[] Sprites(string name, int count)
+    {
+        return Enumerable.Range(0, count).Select(i => new Sprite { name = name + i }).ToArray();
+    }
+
+    static Button Button(string name, GameObject parent, string sprite)
+    {
+        GameObject g = Obj(name, parent);
+        g.AddComponent<Image>().sprite = new Sprite { name = sprite };
+        return g.AddComponent<Button>();
+    }
+
+    static void Menu()
+    {
+        UIData data = Add<UIData>("UIData");
+        data.DontDestroyObject = data.gameObject;
+        GameObject audio = Obj("AudioSource");
+        Add<AudioSource>("music", audio);
+        Add<AudioSource>("click", audio);
+
+        MainMenu m = Add<MainMenu>("MainMenu");
+        m.newGamPanel = Obj("newGamPanel");
+        m.MyToggle = Add<Toggle>("MyToggle", m.newGamPanel);
+        m.MyToggle.gameObject.AddComponent<StarNT>();
+        m.LevelPanel = Obj("LevelPanel", null, false);
+        m.MapPanel = Obj("MapPanel", m.LevelPanel);
+        m.MapPanel.AddComponent<MapPanelShow>();
+        GameObject levels = Obj("Levels", m.MapPanel);
+        for (int i = 1; i <= 21; i++) Button("Level" + i, levels, "level" + i).interactable = false;
+        m.levelSelect = Sprites("levelSelect", 21);
+        m.shopPanel = Obj("shopPanel", m.LevelPanel, false);
+        m.shopPanel.AddComponent<ShoppanelShow>();
+        m.SettingPanel = Obj("SettingPanel", m.LevelPanel, false);
+        m.SettingPanel.AddComponent<SettingPanelShow>();
+        m.music = new[] { Add<Image>("music0", m.SettingPanel).gameObject, Add<Image>("music1", m.SettingPanel).gameObject };
+        m.musicoN = Sprites("musicoN", 2);
+        m.musicoFF = Sprites("musicoFF", 2);
+        m.AutomAim = Sprites("AutomAim", 2);
+        m.AutoAimButton = Button("AutoAimButton", m.SettingPanel, "AutomAim0");
+        m.sensitivity = Add<Slider>("sensitivity", m.SettingPanel);
+        m.GoldText = Add<Text>("GoldText", m.LevelPanel);
+        m.btn_lvl_unlock = Obj("btn_lvl_unlock", m.LevelPanel);
+        m.btn_lvl_removeads = Obj("btn_lvl_removeads", m.LevelPanel);
+        m.QuitPanel = Obj("QuitPanel", null, false);
+        m.loadingPanel = Obj("loadingPanel", null, false);
+        m.LoadRward = Obj("LoadRward", null, false);
+    }
+
+    static void Level()
+    {
+    }
+}
