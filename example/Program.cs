@@ -78,6 +78,9 @@ public static class Program
             if (c is Button b && !b.interactable) s.Append(" not-interactable");
             if (c is Toggle o) s.Append(" isOn=" + o.isOn);
             if (c is Slider l) s.Append(" value=" + l.value.ToString(CultureInfo.InvariantCulture));
+            if (c is Animator a) s.Append(string.Concat(a.bools.Select(e => " " + e.Key + "=" + e.Value)));
+            if (c is UISprite u) s.Append(" alpha=" + u.color.a.ToString("0.##", CultureInfo.InvariantCulture));
+            if (c is Collider) s.Append(" at " + g.transform.position);
         }
         s.Append('\n');
         for (int i = 0; i < g.transform.childCount; i++) Show(s, g.transform.GetChild(i).gameObject, indent + "  ");

@@ -78,5 +78,37 @@ public static class Scenes
 
     static void Level()
     {
+        GamePlayDesign d = Add<GamePlayDesign>("GamePlayDesign");
+        d.LevelsToEnable = Obj("LevelsToEnable");
+        d.PlayerTransformationPosition = Obj("PlayerTransformationPosition");
+        for (int i = 1; i <= 21; i++)
+        {
+            Obj("Level" + i, d.LevelsToEnable, false);
+            Obj("SpawnPoint" + i, d.PlayerTransformationPosition).transform.position = new Vector3(100 * (i - 1), 0, 0);
+        }
+        d.player = d.Player = Obj("player");
+        d.player.tag = "Player";
+        d.player.AddComponent<vp_FPInput>();
+        d.player.AddComponent<vp_FPPlayerDamageHandler>();
+        d.player.AddComponent<SphereCollider>().center = new Vector3(0, 1.5f, 0);
+        d.MousePad = Add<vp_UITouchLook>("MousePad").gameObject;
+        d.AutoAim = Add<vp_NGUICrosshair>("AutoAim").gameObject;
+        d.HUD = Add<FightingAD>("HUD").gameObject;
+        d.enemiesTargetText = Add<Text>("enemiesTargetText", d.HUD);
+        d.AutomAim = Sprites("AutomAim", 2);
+        d.AutoAimButton = Button("AutoAimButton", d.HUD, "AutomAim0");
+        d.Knob = Obj("Knob", d.HUD, false);
+        d.enemyPanal = Obj("enemyPanal", d.HUD);
+        Add<Text>("MissionText", d.enemyPanal);
+        d.PausePanel = Add<PausePanelShow>("PausePanel", null, false).gameObject;
+        d.slider = Add<Slider>("slider", d.PausePanel);
+        d.LevelFailPanel = Add<LevelFailPanelShow>("LevelFailPanel", null, false).gameObject;
+        d.LevelCompletePanel = Add<LevelCompletePanelShow>("LevelCompletePanel", null, false).gameObject;
+        GameObject[] panels = { d.LevelFailPanel, d.LevelCompletePanel };
+        d.enemyKilledRewardText = panels.Select((p, i) => Add<Text>("enemyKilledRewardText" + i, p)).ToArray();
+        d.RewardText = panels.Select((p, i) => Add<Text>("RewardText" + i, p)).ToArray();
+        d.AddCoinBtnUI = Obj("AddCoinBtnUI", d.LevelCompletePanel);
+        d.Guns = Obj("Guns");
+        d.Environments = Obj("Environments");
     }
 }

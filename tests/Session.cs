@@ -34,6 +34,14 @@ static class Session
         return printed.ToString();
     }
 
+    /// <summary>From the menu of a new start into level with that many enemies to kill.</summary>
+    public static string Level(int level, int enemies, bool keepPrefs = false)
+    {
+        New(keepPrefs);
+        return Run("set MyToggle true", "MainMenu TopPanel MainMenuPlay", "MainMenu levelSelection " + level,
+            "MainMenu TotalEnemies " + enemies, "MainMenu TopPanel play");
+    }
+
     public static T Get<T>(string name)
     {
         return GameObject.Find(name).GetComponent<T>();
