@@ -42,7 +42,7 @@ public static class Program
                 if (g.GetComponent<Toggle>() != null) g.GetComponent<Toggle>().isOn = bool.Parse(p[2]);
                 else g.GetComponent<Slider>().value = float.Parse(p[2], CultureInfo.InvariantCulture);
             }
-            else if (p[1] == "SetActive") Active(p[0]).SetActive(bool.Parse(p[2]));
+            else if (p[1] == "SetActive") Shown(p[0]).SetActive(bool.Parse(p[2]));
             else Active(p[0]).SendMessage(p[1], p.Length > 2 ? p[2] : null);
         }
         catch (Exception e)
@@ -56,6 +56,13 @@ public static class Program
     static GameObject Active(string name)
     {
         return GameObject.Find(name) ?? throw new ArgumentException("no active object " + name);
+    }
+
+    /// <summary>An object a button can show: its parent is shown, and it may be hidden itself.</summary>
+    static GameObject Shown(string name)
+    {
+        return Engine.objects.FirstOrDefault(o => o.name == name && (o.transform.parent?.gameObject.activeInHierarchy ?? true))
+            ?? throw new ArgumentException("no object " + name + " under a shown parent");
     }
 
     /// <summary>What a player would see: each active object, indented under its parent, with its widgets' state.</summary>

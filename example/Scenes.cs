@@ -73,7 +73,12 @@ public static class Scenes
         m.btn_lvl_removeads = Obj("btn_lvl_removeads", m.LevelPanel);
         m.QuitPanel = Obj("QuitPanel", null, false);
         m.loadingPanel = Obj("loadingPanel", null, false);
-        m.LoadRward = Obj("LoadRward", null, false);
+        StrategyUI strategy = Add<StrategyUI>("StrategyUI");
+        m.LoadRward = strategy.LoadAward = Obj("LoadRward", null, false);
+        strategy.CallLoadAward500 = Obj("CallLoadAward500", null, false);
+        strategy.FreeCoin = Obj("FreeCoin", null, false);
+        strategy.CallFreeCoin500 = Obj("CallFreeCoin500", null, false);
+        Add<NotEnoughCoinsothersAddCoin>("NotEnoughCoins", m.shopPanel, false).AddCoin = strategy.FreeCoin;
     }
 
     static void Level()
