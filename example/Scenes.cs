@@ -40,6 +40,22 @@ public static class Scenes
         return g.AddComponent<Button>();
     }
 
+    /// <summary>An enemy: its body's collider holds the EYE at head height; Bullet holds the muzzle and the fire, hidden.</summary>
+    static void Enemy(string name, GameObject level, Vector3 at)
+    {
+        EnemyAI e = Add<EnemyAI>(name, level);
+        e.transform.position = at;
+        e.gameObject.AddComponent<Animator>();
+        SphereCollider body = e.gameObject.AddComponent<SphereCollider>();
+        body.center = new Vector3(0, 1.2f, 0);
+        body.radius = 0.8f;
+        e.EYE = Obj("EYE", e.gameObject);
+        e.EYE.transform.position = at + new Vector3(0, 1.6f, 0);
+        e.Bullet = Obj("Bullet", e.gameObject);
+        Obj("muzzle", e.Bullet, false);
+        Obj("fire", e.Bullet, false);
+    }
+
     static void Menu()
     {
         UIData data = Add<UIData>("UIData");
@@ -91,6 +107,17 @@ public static class Scenes
             Obj("Level" + i, d.LevelsToEnable, false);
             Obj("SpawnPoint" + i, d.PlayerTransformationPosition).transform.position = new Vector3(100 * (i - 1), 0, 0);
         }
+        GameObject level1 = d.LevelsToEnable.transform.GetChild(0).gameObject;
+        Enemy("EnemyAI", level1, new Vector3(0, 0, 15));
+        Enemy("EnemyAI1", level1, new Vector3(0, 0, -35));
+        Enemy("EnemyAI2", level1, new Vector3(30, 0, 0));
+        GameObject crate = Obj("crate", level1);
+        crate.tag = "crate";
+        crate.transform.position = new Vector3(3, 0, 16);
+        GameObject wall = Obj("wall", level1);
+        wall.transform.position = new Vector3(15, 0, 0);
+        wall.AddComponent<SphereCollider>().radius = 2;
+        wall.GetComponent<SphereCollider>().center = new Vector3(0, 1.5f, 0);
         d.player = d.Player = Obj("player");
         d.player.tag = "Player";
         d.player.AddComponent<vp_FPInput>();
