@@ -94,7 +94,12 @@ public static class Scenes
         strategy.CallLoadAward500 = Obj("CallLoadAward500", null, false);
         strategy.FreeCoin = Obj("FreeCoin", null, false);
         strategy.CallFreeCoin500 = Obj("CallFreeCoin500", null, false);
-        Add<NotEnoughCoinsothersAddCoin>("NotEnoughCoins", m.shopPanel, false).AddCoin = strategy.FreeCoin;
+        GameObject notEnough = Obj("NotEnoughCoins", m.shopPanel, false);
+        notEnough.AddComponent<NotEnoughCoinsothersAddCoin>().AddCoin = strategy.FreeCoin;
+        notEnough.AddComponent<Tishi>();
+        m.LoadRward.AddComponent<DelayFo>().Fo = Obj("LoadRwardClose", m.LoadRward);
+        strategy.FreeCoin.AddComponent<DelayFo>().Fo = Obj("FreeCoinClose", strategy.FreeCoin);
+        Obj("Test").AddComponent<Test>();
     }
 
     static void Level()
@@ -132,6 +137,16 @@ public static class Scenes
         d.Knob = Obj("Knob", d.HUD, false);
         d.enemyPanal = Obj("enemyPanal", d.HUD);
         Add<Text>("MissionText", d.enemyPanal);
+        vp_UIContextualControlsNGUI touch = d.HUD.AddComponent<vp_UIContextualControlsNGUI>();
+        touch.FadeDuration = 0.5f;
+        GameObject[] buttons = new[] { "AttackButton", "JumpButton", "ReloadButton", "ZoomButton", "RunButton" }
+            .Select(n => { GameObject b = Obj(n, d.HUD); Add<UISprite>("Sprite", b); return b; }).ToArray();
+        touch.AttackButton = buttons[0];
+        touch.JumpButton = buttons[1];
+        touch.ReloadButton = buttons[2];
+        touch.ZoomButton = buttons[3];
+        touch.RunButton = buttons[4];
+        Obj("Effect").AddComponent<DeGameobj>();
         d.PausePanel = Add<PausePanelShow>("PausePanel", null, false).gameObject;
         d.slider = Add<Slider>("slider", d.PausePanel);
         d.LevelFailPanel = Add<LevelFailPanelShow>("LevelFailPanel", null, false).gameObject;
