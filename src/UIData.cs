@@ -24,8 +24,6 @@ public class UIData : MonoBehaviour
     public int TryShotgun = 0;
     void Awake()
     {
-        // Every Awake overwrites _Instance, so the most recently awoken UIData is the one used.
-        _Instance = this;
         //判断是不是新的一天
         if (isNewDay())
         {
@@ -38,6 +36,8 @@ public class UIData : MonoBehaviour
         // later copies are destroyed.
         if (!isExist)
         {
+            // Only the kept UIData is _Instance: the copies that later scenes bring are destroyed.
+            _Instance = this;
             DontDestroyOnLoad(DontDestroyObject);
             print("不销毁这个物体");
             isExist = true;

@@ -66,6 +66,7 @@ public class RewardTests
         Session.Run("MainMenu TopPanel MainMenuPlay", "MainMenu levelSelection 1");
         Assert.Contains("Android: TableScreenAd", Session.Run("MainMenu TopPanel play"));
         Assert.Contains("Android: TableScreenAd", Session.Run("GamePlayDesign LevelComplete", "wait 2"));
+        Assert.Contains("Android: TableScreenAd", Session.Run("GamePlayDesign Buttons home", "MainMenu TopPanel shop"));
     }
 
     [Fact]
