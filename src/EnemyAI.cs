@@ -137,25 +137,23 @@ public class EnemyAI : MonoBehaviour
                                 }
                                 else if (isFire == true)
                                     LookToPlayer();
-                                if (!isEnemySpoted)
+                                else if (!isEnemySpoted)
                                 {
+                                    isEngage = true;
                                     StartCoroutine(JustFire());
+                                    isEnemySpoted = true;
                                 }
                             }
                         }
                         else
                         {
-                            // Clearing isEngage ends any JustFire loop at its next check, and
-                            // clearing isEnemySpoted lets a new one start later.
+                            // Out of sight, the running coroutines are stopped and clearing
+                            // isEnemySpoted lets a new JustFire loop start later.
                             isEngage = false;
                             isEnemySpoted = false;
 
 
-                            // These calls pass new enumerators, so they do not stop coroutines
-                            // that are already running.
-                            StopCoroutine(SuspiciousAndFire());
-                            StopCoroutine(Suspicious());
-                            StopCoroutine(JustFire());
+                            StopAllCoroutines();
                             GetComponent<Animator>().SetBool("isFiring", false);
 
                             GetComponent<Animator>().SetBool("suspicious", true);

@@ -28,7 +28,7 @@ public class EnemyTests
         Assert.True(Bool("EnemyAI", "isFiring"));
         Assert.True(Bool("EnemyAI", "crouch"));
         Assert.True(Bool("EnemyAI1", "suspicious"));
-        Assert.False(Bool("EnemyAI1", "isFiring"));
+        Assert.True(Bool("EnemyAI1", "isFiring"));
         Assert.True(Bool("EnemyAI2", "suspicious"));
         Assert.False(Bool("EnemyAI2", "isFiring"));
         Assert.True(Facing(Enemy("EnemyAI")) > 0.999f);
@@ -37,6 +37,16 @@ public class EnemyTests
         Session.Run("wait 0.03");
         Assert.NotEqual(Quaternion.identity, Enemy("EnemyAI").transform.rotation);
         Assert.True(Facing(Enemy("EnemyAI")) < 0.9f);
+    }
+
+    [Fact]
+    public void ACrouchingPlayerAtMidRangeOnlyMakesEnemiesSuspicious()
+    {
+        Session.Level(1, 3);
+        GameObject.Find("player").GetComponent<vp_FPInput>().isCrouch = true;
+        Session.Run("wait 4");
+        Assert.True(Bool("EnemyAI1", "suspicious"));
+        Assert.False(Bool("EnemyAI1", "isFiring"));
     }
 
     [Fact]
