@@ -94,7 +94,7 @@ public class EnemyAI : MonoBehaviour
                 {
                     RaycastHit hit;
                     // Aims at a point 1.5 units above the player's pivot rather than their feet.
-                    Vector3 Position = (Player.transform.position +(new Vector3(0, 1.5f, 0))) - EYE.transform.position ;
+                    Vector3 Position = Player.transform.position + new Vector3(0, 1.5f, 0) - EYE.transform.position;
                     Debug.DrawRay(EYE.transform.position, Position * 100, Color.green);
 
                     // Started every frame in this range, so many Suspicious coroutines can run at
@@ -237,7 +237,7 @@ public class EnemyAI : MonoBehaviour
     /// </summary>
     public void FireAtPlayer()
     {
-        Vector3 Position = (Player.transform.position + (new Vector3(0, 1.5f, 0))) - EYE.transform.position;
+        Vector3 Position = Player.transform.position + new Vector3(0, 1.5f, 0) - EYE.transform.position;
 
         RaycastHit hit;
         if (Physics.Raycast(EYE.transform.position, Position, out hit, 50))

@@ -48,10 +48,10 @@ public class GamePlayDesign : MonoBehaviour
         print(Time.timeScale);
 		tim_chk = false;
 		slider.value = PlayerPrefs.GetFloat("sensitvity", 1);
-        enemyPanal.GetComponentInChildren<Text>().text = "MISSION : Kill  " + MainMenu.CurrentEnemies + ("  Enemy(s)").ToString();
+        enemyPanal.GetComponentInChildren<Text>().text = "MISSION : Kill  " + MainMenu.CurrentEnemies + "  Enemy(s)";
         Invoke("panal_end", 5);
         // A stored 0, the default, means aim assist is on.
-        AutoAim.GetComponent<vp_NGUICrosshair>().AssistedTargeting = PlayerPrefs.GetInt("autoaim", 0) == 0 ? true : false;
+        AutoAim.GetComponent<vp_NGUICrosshair>().AssistedTargeting = PlayerPrefs.GetInt("autoaim", 0) == 0;
 		int value=PlayerPrefs.GetInt("autoaim");
 		if(value==0){
 			
@@ -63,7 +63,7 @@ public class GamePlayDesign : MonoBehaviour
 		}
         MousePad.GetComponent<vp_UITouchLook>().RotationSensitivity.x = PlayerPrefs.GetFloat("sensitvity", 1);
         // Vertical look speed is half the horizontal; for example sensitivity 1 gives 1 and 0.5.
-        MousePad.GetComponent<vp_UITouchLook>().RotationSensitivity.y = (PlayerPrefs.GetFloat("sensitvity", 1)) / 2;
+        MousePad.GetComponent<vp_UITouchLook>().RotationSensitivity.y = PlayerPrefs.GetFloat("sensitvity", 1) / 2;
         if (MainMenu.isMusic)
         {
             AudioListener.pause = false;
@@ -122,7 +122,7 @@ public class GamePlayDesign : MonoBehaviour
             
 				AutoAimButton.image.sprite=AutomAim[0];
 			}
-            AutoAim.GetComponent<vp_NGUICrosshair>().AssistedTargeting = PlayerPrefs.GetInt("autoaim", 0) == 0 ? true : false;
+            AutoAim.GetComponent<vp_NGUICrosshair>().AssistedTargeting = PlayerPrefs.GetInt("autoaim", 0) == 0;
 
         }
 	}
@@ -149,7 +149,7 @@ public class GamePlayDesign : MonoBehaviour
 		Time.timeScale = 1;
         PlayerPrefs.SetFloat("sensitvity", slider.value);
         MousePad.GetComponent<vp_UITouchLook>().RotationSensitivity.x = PlayerPrefs.GetFloat("sensitvity");
-        MousePad.GetComponent<vp_UITouchLook>().RotationSensitivity.y = (PlayerPrefs.GetFloat("sensitvity")) / 2;
+        MousePad.GetComponent<vp_UITouchLook>().RotationSensitivity.y = PlayerPrefs.GetFloat("sensitvity") / 2;
         PausePanel.SetActive (false);
 	}
 	public void LevelFail()
@@ -157,8 +157,8 @@ public class GamePlayDesign : MonoBehaviour
         HUD.SetActive(false);
 		tim_chk = true;
         // 10 coins per kill; for example a target of 8 with 3 left gives 5 kills and 50 coins.
-        int gold_add = ((MainMenu.CurrentEnemies - enemiesTarget) * 10);
-        enemyKilledRewardText[0].text = ((MainMenu.CurrentEnemies - enemiesTarget)).ToString("F0");
+        int gold_add = (MainMenu.CurrentEnemies - enemiesTarget) * 10;
+        enemyKilledRewardText[0].text = (MainMenu.CurrentEnemies - enemiesTarget).ToString("F0");
         RewardText[0].text = gold_add.ToString();
         print("失败加金币");
         Invoke("fail", 2);
@@ -197,8 +197,8 @@ public class GamePlayDesign : MonoBehaviour
 	}
     public void AddComplete()
     {
-        int gold_add = ((MainMenu.CurrentEnemies - enemiesTarget) * 10);
-        enemyKilledRewardText[1].text = ((MainMenu.CurrentEnemies - enemiesTarget)).ToString("F0");
+        int gold_add = (MainMenu.CurrentEnemies - enemiesTarget) * 10;
+        enemyKilledRewardText[1].text = (MainMenu.CurrentEnemies - enemiesTarget).ToString("F0");
         RewardText[1].text =gold_add .ToString();
         int gold = PlayerPrefs.GetInt("gold");
         gold += gold_add;
@@ -213,7 +213,7 @@ public class GamePlayDesign : MonoBehaviour
 
     public void WinAddCoin()
     {
-        int gold_add = ((MainMenu.CurrentEnemies - enemiesTarget) * 10);
+        int gold_add = (MainMenu.CurrentEnemies - enemiesTarget) * 10;
         // Shows double the base reward, but only the base amount is added here.
         RewardText[1].text = (gold_add * 2).ToString();
         int gold = PlayerPrefs.GetInt("gold");
@@ -233,8 +233,8 @@ public class GamePlayDesign : MonoBehaviour
     }
     public void AddFail()
     {
-        int gold_add = ((MainMenu.CurrentEnemies - enemiesTarget) * 10);
-        enemyKilledRewardText[0].text = ((MainMenu.CurrentEnemies - enemiesTarget)).ToString("F0");
+        int gold_add = (MainMenu.CurrentEnemies - enemiesTarget) * 10;
+        enemyKilledRewardText[0].text = (MainMenu.CurrentEnemies - enemiesTarget).ToString("F0");
         RewardText[0].text = gold_add.ToString();
         int gold = PlayerPrefs.GetInt("gold");
         gold += gold_add;

@@ -57,7 +57,7 @@ public class MainMenu : MonoBehaviour {
         // than that value.
         for (int i = 0; i <= PlayerPrefs.GetInt("levels"); i++)
         {
-            MapPanel.transform.GetChild(0).GetChild(i).GetComponent<UnityEngine.UI.Button>().interactable = true;
+            MapPanel.transform.GetChild(0).GetChild(i).GetComponent<Button>().interactable = true;
         }
 
         GoldText.text = PlayerPrefs.GetInt("gold").ToString();
@@ -81,7 +81,7 @@ public class MainMenu : MonoBehaviour {
         CurrentLevel = 1;
         // Stores the unhighlighted sprite of button 1 to match CurrentLevel = 1, so the first
         // levelSelection call restores the right button.
-        SpriteTemp = MapPanel.transform.GetChild(0).GetChild(0).GetComponent<UnityEngine.UI.Button>().image.sprite;
+        SpriteTemp = MapPanel.transform.GetChild(0).GetChild(0).GetComponent<Button>().image.sprite;
 
         //musicManager
         if (PlayerPrefs.GetInt("music") == 0)
@@ -294,10 +294,10 @@ public class MainMenu : MonoBehaviour {
     public void levelSelection(int levelNum)
     {
         isSelected = true;
-        MapPanel.transform.GetChild(0).GetChild(CurrentLevel - 1).GetComponent<UnityEngine.UI.Button>().image.sprite = SpriteTemp;
+        MapPanel.transform.GetChild(0).GetChild(CurrentLevel - 1).GetComponent<Button>().image.sprite = SpriteTemp;
         CurrentLevel = levelNum;
-        SpriteTemp = MapPanel.transform.GetChild(0).GetChild(CurrentLevel - 1).GetComponent<UnityEngine.UI.Button>().image.sprite;
-        MapPanel.transform.GetChild(0).GetChild(CurrentLevel - 1).GetComponent<UnityEngine.UI.Button>().image.sprite = levelSelect[CurrentLevel - 1];
+        SpriteTemp = MapPanel.transform.GetChild(0).GetChild(CurrentLevel - 1).GetComponent<Button>().image.sprite;
+        MapPanel.transform.GetChild(0).GetChild(CurrentLevel - 1).GetComponent<Button>().image.sprite = levelSelect[CurrentLevel - 1];
     }
 
     public void GoldUpdate()

@@ -126,10 +126,10 @@ public class UIData : MonoBehaviour
         // Dates are appended to AllDay with a '/' separator, giving "/day1/day2" after two days,
         // and matched with Contains. ToLongDateString follows the device culture. Only the first
         // call on a date returns true, because that call records the date.
-        if (!PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString().ToString()))
+        if (!PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString()))
         {
             string s = PlayerPrefs.GetString("AllDay");
-            PlayerPrefs.SetString("AllDay", s + '/' + System.DateTime.Now.ToLongDateString().ToString());
+            PlayerPrefs.SetString("AllDay", s + '/' + System.DateTime.Now.ToLongDateString());
             return true;
         }
         else
