@@ -52,8 +52,7 @@ public class GamePlayDesign : MonoBehaviour
         Invoke("panal_end", 5);
         // A stored 0, the default, means aim assist is on.
         AutoAim.GetComponent<vp_NGUICrosshair>().AssistedTargeting = PlayerPrefs.GetInt("autoaim", 0) == 0;
-		int value=PlayerPrefs.GetInt("autoaim");
-		if(value==0){
+		if(PlayerPrefs.GetInt("autoaim")==0){
 			
 			AutoAimButton.image.sprite=AutomAim[1];
 		}

@@ -61,9 +61,8 @@ public class MainMenu : MonoBehaviour {
         }
 
         GoldText.text = PlayerPrefs.GetInt("gold").ToString();
-        int data = PlayerPrefs.GetInt("autoaim");
 
-        if (data == 0)
+        if (PlayerPrefs.GetInt("autoaim") == 0)
         {
             AutoAimButton.image.sprite = AutomAim[1];
         }

@@ -128,8 +128,7 @@ public class UIData : MonoBehaviour
         // call on a date returns true, because that call records the date.
         if (!PlayerPrefs.GetString("AllDay").Contains(System.DateTime.Now.ToLongDateString()))
         {
-            string s = PlayerPrefs.GetString("AllDay");
-            PlayerPrefs.SetString("AllDay", s + '/' + System.DateTime.Now.ToLongDateString());
+            PlayerPrefs.SetString("AllDay", PlayerPrefs.GetString("AllDay") + '/' + System.DateTime.Now.ToLongDateString());
             return true;
         }
         else
@@ -155,9 +154,7 @@ public class UIData : MonoBehaviour
         }
         if (Input.GetKeyDown(KeyCode.Q))
         {
-           int y = PlayerPrefs.GetInt("gold");
-           y += 200;
-            PlayerPrefs.SetInt("gold",y);
+            PlayerPrefs.SetInt("gold", PlayerPrefs.GetInt("gold") + 200);
         }
         if (Input.GetKeyDown(KeyCode.G))
         {
