@@ -21,10 +21,10 @@ public class EnemyAI : MonoBehaviour
     public GameObject HeadCollider;
     public GameObject EYE;
     public GameObject Bullet;
-    bool isRandom;
+    bool isStartDelayOver;
     void Awake()
     {
-        isRandom = false;
+        isStartDelayOver = false;
         // Detached from its parent so later movement of the parent no longer carries this enemy.
         transform.parent = null;
     }
@@ -33,21 +33,21 @@ public class EnemyAI : MonoBehaviour
         // A random delay of up to 2.5 seconds before the AI runs, so enemies spawned together do
         // not all react on the same frame.
         float randomtime = Random.Range(0, 2.5f);
-        Invoke("ForRandom", randomtime);
+        Invoke("EndStartDelay", randomtime);
         // The player is looked up one second after start; until then Player is null and Update
         // skips the AI.
-        Invoke("lte", 1);
+        Invoke("FindPlayer", 1);
 
         print(this.gameObject.layer);
         Health = 100;
         isFire = false;
         isEnemySpoted = false;
 	}
-    void ForRandom()
+    void EndStartDelay()
     {
-        isRandom = true;
+        isStartDelayOver = true;
     }
-    void lte()
+    void FindPlayer()
     {
         Player = GameObject.FindGameObjectWithTag("Player").transform;
     }
@@ -58,7 +58,7 @@ public class EnemyAI : MonoBehaviour
 
         // The AI runs only while alive, after the player has been found and after the random start
         // delay.
-        if (Health > 0 && Player != null && isRandom == true)
+        if (Health > 0 && Player != null && isStartDelayOver == true)
             EnemyAIDesign();
         
             
@@ -94,8 +94,8 @@ public class EnemyAI : MonoBehaviour
                 {
                     RaycastHit hit;
                     // Aims at a point 1.5 units above the player's pivot rather than their feet.
-                    Vector3 Position = Player.transform.position + new Vector3(0, 1.5f, 0) - EYE.transform.position;
-                    Debug.DrawRay(EYE.transform.position, Position * 100, Color.green);
+                    Vector3 aimDirection = Player.transform.position + new Vector3(0, 1.5f, 0) - EYE.transform.position;
+                    Debug.DrawRay(EYE.transform.position, aimDirection * 100, Color.green);
 
                     // Started every frame in this range, so many Suspicious coroutines can run at
                     // once.
@@ -104,7 +104,7 @@ public class EnemyAI : MonoBehaviour
                     LookToPlayer();
 
                     // Line-of-sight test limited to 50 units, the same as the outer range check.
-                    if (Physics.Raycast(EYE.transform.position, Position, out hit, 50))
+                    if (Physics.Raycast(EYE.transform.position, aimDirection, out hit, 50))
                     {
                         Debug.DrawLine(EYE.transform.position, hit.point, Color.red);
                         if (hit.collider.gameObject.tag == "Player")
@@ -237,10 +237,10 @@ public class EnemyAI : MonoBehaviour
     /// </summary>
     public void FireAtPlayer()
     {
-        Vector3 Position = Player.transform.position + new Vector3(0, 1.5f, 0) - EYE.transform.position;
+        Vector3 aimDirection = Player.transform.position + new Vector3(0, 1.5f, 0) - EYE.transform.position;
 
         RaycastHit hit;
-        if (Physics.Raycast(EYE.transform.position, Position, out hit, 50))
+        if (Physics.Raycast(EYE.transform.position, aimDirection, out hit, 50))
         {
            
 
