@@ -111,9 +111,9 @@ public class GamePlayDesign : MonoBehaviour
         else if (BtnName == "autoaim")
         {
             // Flips the stored setting between 0 and 1.
-            int QuliatySetting = PlayerPrefs.GetInt("autoaim") == 0 ? 1 : 0;
-			PlayerPrefs.SetInt("autoaim", QuliatySetting);
-			if(QuliatySetting==0){
+            int autoaimSetting = PlayerPrefs.GetInt("autoaim") == 0 ? 1 : 0;
+			PlayerPrefs.SetInt("autoaim", autoaimSetting);
+			if(autoaimSetting==0){
             
 				AutoAimButton.image.sprite=AutomAim[1];
 			}

@@ -176,14 +176,14 @@ public class UIData : MonoBehaviour
       
     }
     /// <summary>
-    /// x is 1..100 inclusive. With id 30, x values 1..30 pass, a 30% chance. An id of 100 or more
-    /// always passes, and 0 never does.
+    /// x is 1..100 inclusive. With percent 30, x values 1..30 pass, a 30% chance. A percent
+    /// of 100 or more always passes, and 0 never does.
     /// </summary>
-    public bool Probability(int id)
+    public bool Probability(int percent)
     {
         int x = UnityEngine.Random.Range(1, 101);
         print("Probability" + x);
-        if (x <= id)
+        if (x <= percent)
         { return true; }
         else { return false; }
     }
