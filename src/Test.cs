@@ -2,7 +2,7 @@ using UnityEngine;
 using AnimationOrTween;
 public class Test : MonoBehaviour
 {
-    int xx = 1;
+    int entryValue = 1;
     void Start()
     {
 
@@ -13,8 +13,8 @@ public class Test : MonoBehaviour
     {
         if (Input.GetKeyDown(KeyCode.Space))
         {
-            // Each press stores one entry whose score, wave and coin fields all hold xx.
-            SavedPlayerHistiryInfo(xx++);
+            // Each press stores one entry whose score, wave and coin fields all hold entryValue.
+            SavedPlayerHistiryInfo(entryValue++);
         }
 
         if (Input.GetKeyDown(KeyCode.P))

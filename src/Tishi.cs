@@ -6,9 +6,9 @@ public class Tishi : MonoBehaviour
 {
     void OnEnable()
     {
-        StartCoroutine(EnableFo());
+        StartCoroutine(HideAfterDelay());
     }
-    IEnumerator EnableFo()
+    IEnumerator HideAfterDelay()
     {
         // Hides itself 2 scaled seconds after each enable, and the wait stalls while
         // Time.timeScale is 0.
